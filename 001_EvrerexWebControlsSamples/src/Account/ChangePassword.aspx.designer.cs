@@ -1,0 +1,5 @@
+namespace Evrerex.Web.Controls.Samples.Account {
+    public partial class ChangePassword {
+        protected global::System.Web.UI.WebControls.ChangePassword ChangeUserPassword;
+    }
+}

@@ -1,0 +1,8 @@
+namespace Evrerex.Web.Controls.Samples {
+    public partial class SiteMaster {
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder HeadContent;
+        protected global::System.Web.UI.WebControls.LoginView HeadLoginView;
+        protected global::System.Web.UI.WebControls.Menu NavigationMenu;
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder MainContent;
+    }
+}
