@@ -4,6 +4,11 @@ using System.Data;
 namespace Evrerex.Web.Controls.SDXDataGrid
 {
     /// <summary>
+    /// Handles the grid's update post.
+    /// </summary>
+    public delegate void EH_OnUpdate(object sender, OnUpdateEventArgs e);
+
+    /// <summary>
     /// Carries the grid's edited data set to the page's update handler.
     /// </summary>
     public class OnUpdateEventArgs : System.EventArgs 

@@ -623,7 +623,7 @@ namespace Evrerex.Web.Controls.SDXDataGrid
                 if (row[column] != DBNull.Value)
                 {
                     DateTime date = (DateTime)row[column];
-                    return "new Date(" + date.Year + "," + date.Month + "," + date.Day + ")";
+                    return "new Date(" + date.Year + "," + (date.Month - 1) + "," + date.Day + ")";
                 }
                 else
                 {
@@ -826,10 +826,10 @@ namespace Evrerex.Web.Controls.SDXDataGrid
             + (style.CssClass != "" ? objectString + ".CssClass = '" + style.CssClass.ToString().ToLower() + "'" + System.Environment.NewLine : "")
             + GetFontHTML(style.Font, objectString + ".Font")
             + (style.ForeColor != System.Drawing.Color.Empty ? objectString + ".ForeColor = '" + GetColorString(style.ForeColor) + "'" + System.Environment.NewLine : "")
-            + (style.Height != Unit.Empty ? objectString + ".Height = " + style.Height.ToString().ToLower() + System.Environment.NewLine : "")
+            + (style.Height != Unit.Empty ? objectString + ".Height = '" + style.Height.ToString().ToLower() + "'" + System.Environment.NewLine : "")
             + (style.HorizontalAlign != HorizontalAlign.NotSet ? objectString + ".HorizontalAlign = '" + style.HorizontalAlign.ToString().ToLower() + "'" + System.Environment.NewLine : "")
-            + (style.VerticalAlign != VerticalAlign.NotSet ? objectString + ".VerticalAlign = " + style.VerticalAlign.ToString().ToLower() + System.Environment.NewLine : "")
-            + (style.Width != Unit.Empty ? objectString + ".Width = " + style.Width.ToString().ToLower() + System.Environment.NewLine : "")
+            + (style.VerticalAlign != VerticalAlign.NotSet ? objectString + ".VerticalAlign = '" + style.VerticalAlign.ToString().ToLower() + "'" + System.Environment.NewLine : "")
+            + (style.Width != Unit.Empty ? objectString + ".Width = '" + style.Width.ToString().ToLower() + "'" + System.Environment.NewLine : "")
             + objectString+ ".Wrap = " + style.Wrap.ToString().ToLower() + System.Environment.NewLine
             ;
             return data;

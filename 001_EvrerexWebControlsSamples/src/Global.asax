@@ -1,0 +1,1 @@
+<%@ Application CodeBehind="Global.asax.cs" Inherits="Evrerex.Web.Controls.Samples.Global" Language="C#" %>

@@ -1,0 +1,15 @@
+// Debian's Chromium, driven by playwright-core, against the site that run.mjs serves.
+import { chromium } from 'playwright-core';
+
+export const site = process.env.SITE_URL;
+
+export async function open(path) {
+    const browser = await chromium.launch({ executablePath: '/usr/bin/chromium', args: ['--no-sandbox', '--disable-gpu',
+        '--disable-background-networking', '--disable-component-update', '--disable-sync', '--no-first-run'] });
+    const page = await browser.newPage();
+    page.errors = [];
+    page.on('pageerror', error => page.errors.push(error.message));
+    await page.goto(site + path);
+    page.close = () => browser.close();
+    return page;
+}
