@@ -36,7 +36,7 @@ test('the master page links Home and About and offers Log In; About shows', asyn
 test('register signs the user in on a local ReturnUrl, a foreign one goes to the root, an empty name is refused', async () => {
     const page = await open('Account/Register.aspx?ReturnUrl=%2FAbout.aspx');
     await register(page, '', 'secret1');
-    assert.match(page.url(), /Register\.aspx/);
+    assert.equal(await page.isVisible('span[id$="UserNameRequired"]'), true);
     await register(page, user, 'secret1');
     assert.match(page.url(), /\/About\.aspx$/);
     assert.match(await page.textContent('body'), new RegExp('Welcome\\s+' + user));
