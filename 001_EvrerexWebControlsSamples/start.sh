@@ -12,6 +12,6 @@ run=$(mktemp -d)
 sed -e "s|@PORT@|$port|; s|@SITE@|$site|; s|@RUN@|$run|g" "$here/nginx.conf" > "$run/nginx.conf"
 export MONO_IOMAP=all
 fastcgi-mono-server4 /applications=/:"$site" /socket=unix /filename="$run/fastcgi.sock" &
-trap 'kill $! 2>/dev/null; rm -rf "$run"' EXIT INT TERM
+trap 'kill $! 2>/dev/null; rm -rf "$run"' EXIT
 echo "Serving http://127.0.0.1:$port/"
 nginx -c "$run/nginx.conf" -g "daemon off;"

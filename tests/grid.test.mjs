@@ -56,9 +56,9 @@ test('an update post with a boolean, an empty and a missing value reaches OnUpda
     assert.deepEqual((await response.text()).split(/\r?\n/).filter(Boolean), ['true', 'Added Count:1', 'Modified Count:1']);
 });
 
-test('a grid on a SqlDataSource named by DataSourceID shows its rows, without the tools whose flags are off', async () => {
+test('a grid on a SqlDataSource named by DataSourceID shows its rows and dates with a row height set, without the tools whose flags are off', async () => {
     const page = await open('tests/DataSource.aspx');
-    assert.deepEqual(await rows(page), [['\u00A0', '1', 'Ann'], ['\u00A0', '2', 'Bob']]);
+    assert.deepEqual(await rows(page), [['\u00A0', '1', 'Ann', '1980-02-22'], ['\u00A0', '2', 'Bob', '']]);
     assert.equal(await page.locator('.sdx-search, .sdx-groupby, .sdx-page, button').count(), 0);
     await page.click('.sdx-grid tbody td:nth-child(3)');
     assert.equal(await page.locator('.sdx-grid td input:not([disabled])').count(), 0);

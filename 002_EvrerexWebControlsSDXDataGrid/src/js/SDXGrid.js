@@ -53,6 +53,7 @@ SDXGrid.prototype.Draw = function () {
 SDXGrid.prototype.Select = function (row, tr) {
     if (this.SelectedTr) {
         this.SelectedTr.style.cssText = '';
+        this.SelectedTr.className = 'sdx-row';
         this.SelectedTr.ItemStyle.Apply(this.SelectedTr);
     }
     this.SelectedRow = row;
