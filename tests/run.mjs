@@ -15,7 +15,8 @@ try {
         try { if ((await fetch(url + 'About.aspx')).ok) break; } catch {}
         await new Promise(resolve => setTimeout(resolve, 1000));
     }
-    code = spawnSync('node', ['--test', '--test-concurrency=1', ...process.argv.slice(2).length ? process.argv.slice(2) : ['tests/']], {
+    const tests = process.argv.length > 2 ? process.argv.slice(2) : ['tests/'];
+    code = spawnSync('node', ['--test', '--test-concurrency=1', ...tests], {
         cwd: root, stdio: 'inherit', env: { ...process.env, SITE_URL: url } }).status;
 } finally {
     stop();
