@@ -13,3 +13,6 @@ export async function open(path) {
     page.close = () => browser.close();
     return page;
 }
+
+// The text of each cell of each data row the grid shows.
+export const rows = page => page.$$eval('.sdx-grid tbody tr.sdx-row', trs => trs.map(tr => Array.from(tr.cells, cell => cell.textContent)));

@@ -1,9 +1,9 @@
 // The SDXDataGrid's search, sorting, paging, group by and edit template window on the sample's home page.
 import { test } from 'node:test';
 import assert from 'node:assert';
-import { open } from './browser.mjs';
+import { open, rows } from './browser.mjs';
 
-const column = (page, index) => page.$$eval('.sdx-grid tbody tr.sdx-row', (trs, index) => trs.map(tr => tr.cells[index].textContent), index);
+const column = async (page, index) => (await rows(page)).map(row => row[index]);
 
 test('search shows only the rows that contain the text, in all fields or in one', async () => {
     const page = await open('Default.aspx');

@@ -2,9 +2,7 @@
 // update post, a DataSourceID, and a page without a ScriptManager.
 import { test } from 'node:test';
 import assert from 'node:assert';
-import { open, site } from './browser.mjs';
-
-const rows = page => page.$$eval('.sdx-grid tbody tr.sdx-row', trs => trs.map(tr => Array.from(tr.cells, cell => cell.textContent)));
+import { open, rows, site } from './browser.mjs';
 
 test('the home page shows the nine users, with country names, over two pages', async () => {
     const page = await open('Default.aspx');
