@@ -1,5 +1,5 @@
 // The SDXDataGrid on the sample's home page and on the tests' own pages: display, edit and save, the
-// update post, a DataSourceID, and a page without a ScriptManager.
+// update post, a DataSourceID, a DataTable, and a page without a ScriptManager.
 import { test } from 'node:test';
 import assert from 'node:assert';
 import { open, rows, site } from './browser.mjs';
@@ -60,6 +60,14 @@ test('a grid on a SqlDataSource named by DataSourceID shows its rows and dates w
     assert.equal(await page.locator('.sdx-search, .sdx-groupby, .sdx-page, button').count(), 0);
     await page.click('.sdx-grid tbody td:nth-child(3)');
     assert.equal(await page.locator('.sdx-grid td input:not([disabled])').count(), 0);
+    assert.deepEqual(page.errors, []);
+    await page.close();
+});
+
+test('a grid on a DataTable of its own shows its decimal values, with the stylesheets under the default resource path', async () => {
+    const page = await open('tests/DataTable.aspx');
+    assert.deepEqual(await rows(page), [['\u00A0', 'Tea', '2.5']]);
+    assert.deepEqual(await page.$$eval('link', links => links.map(link => link.getAttribute('href'))), ['sdxgrid/css/spIE.css', 'sdxgrid/css/style.css']);
     assert.deepEqual(page.errors, []);
     await page.close();
 });

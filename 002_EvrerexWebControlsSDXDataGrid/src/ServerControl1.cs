@@ -217,7 +217,7 @@ namespace Evrerex.Web.Controls.SDXDataGrid
             get
             {
                 if (resourcePath == string.Empty)
-                    return "sdxgrid";
+                    return "sdxgrid/";
                 if (resourcePath.ToString().EndsWith("/") || resourcePath.ToString().EndsWith("\\"))
                     return resourcePath;
                 else
@@ -233,21 +233,21 @@ namespace Evrerex.Web.Controls.SDXDataGrid
         {
             get
             {
-                return resourcePath  + "/js/";
+                return ResourcePath + "js/";
             }
         }
         private string CSSPath
         {
             get
             {
-                return resourcePath + "/css/";
+                return ResourcePath + "css/";
             }
         }
         private string IMGPath
         {
             get
             {
-                return resourcePath + "/images/";
+                return ResourcePath + "images/";
             }
         }
 
@@ -630,11 +630,11 @@ namespace Evrerex.Web.Controls.SDXDataGrid
                     return "null";
                 }
             }
-            else if (column.DataType == typeof(int) || column.DataType == typeof(short) || column.DataType == typeof(long))
+            else if (column.DataType == typeof(int) || column.DataType == typeof(short) || column.DataType == typeof(long) || column.DataType == typeof(decimal) || column.DataType == typeof(double) || column.DataType == typeof(float))
             {
                 if (row[column] != DBNull.Value)
                 {
-                    return row[column].ToString();
+                    return Convert.ToString(row[column], System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else
                 {
@@ -728,7 +728,7 @@ namespace Evrerex.Web.Controls.SDXDataGrid
                 {
                     data += "var gridColumn = " + this.ClientID + ".Columns.InsertColumn( sdxNumberField," + "\"" + column.ColumnName + "\"" + ",\"" + boundField.HeaderText + "\", true,\"" + className + "\")" + System.Environment.NewLine;
                 }
-                else if (column.DataType == typeof(long))
+                else if (column.DataType == typeof(long) || column.DataType == typeof(decimal) || column.DataType == typeof(double) || column.DataType == typeof(float))
                 {
                     data += "var gridColumn = " + this.ClientID + ".Columns.InsertColumn( sdxNumberField," + "\"" + column.ColumnName + "\"" + ",\"" + boundField.HeaderText + "\", true,\"" + className + "\")" + System.Environment.NewLine;
                 }
@@ -906,7 +906,7 @@ namespace Evrerex.Web.Controls.SDXDataGrid
             navigatorCell1.ApplyStyle(SearchStyle);
 
             System.Web.UI.WebControls.Image iSearch = new System.Web.UI.WebControls.Image();
-            iSearch.ImageUrl = IMGPath+"images/sp_icoSearch.gif";
+            iSearch.ImageUrl = IMGPath+"sp_icoSearch.gif";
             iSearch.ImageAlign = ImageAlign.AbsMiddle;
             iSearch.Style.Add("cursor", "pointer");
 
@@ -933,7 +933,7 @@ namespace Evrerex.Web.Controls.SDXDataGrid
             navigatorCell2.HorizontalAlign = HorizontalAlign.Left;
 
             System.Web.UI.WebControls.Image iRefresh = new System.Web.UI.WebControls.Image();
-            iRefresh.ImageUrl = IMGPath+"images/refresh.gif";
+            iRefresh.ImageUrl = IMGPath+"refresh.gif";
             iRefresh.ImageAlign = ImageAlign.AbsMiddle;
             iRefresh.Style.Add("cursor", "pointer");
 
@@ -1055,6 +1055,10 @@ namespace Evrerex.Web.Controls.SDXDataGrid
                             table = ((DataSet)dataSource).Tables[0];
                         }
                     }
+                    else if (dataSource is DataTable)
+                    {
+                        table = (DataTable)dataSource;
+                    }
                     else
                     {
                         table = ((DataView)dataSource).Table;
@@ -1073,9 +1077,9 @@ namespace Evrerex.Web.Controls.SDXDataGrid
                         data += GetColumnHTML(table, dataGridField, "SmlTblTitle3", i);
                     }
 
-                    data += this.ClientID + ".DataSetName = '" + table.DataSet.DataSetName + "'" + System.Environment.NewLine;
+                    data += this.ClientID + ".DataSetName = '" + table.DataSet?.DataSetName + "'" + System.Environment.NewLine;
                     data += this.ClientID + ".DataSetTableName = '" + table.TableName + "'" + System.Environment.NewLine;
-                    data += this.ClientID + ".DataSetNamespace = '" + table.DataSet.Namespace + "'" + System.Environment.NewLine;
+                    data += this.ClientID + ".DataSetNamespace = '" + table.DataSet?.Namespace + "'" + System.Environment.NewLine;
                     data += this.ClientID+ ".Datas.AcceptChanges()"+ System.Environment.NewLine;
                     data += this.ClientID + ".Initialize()" + System.Environment.NewLine;
 
