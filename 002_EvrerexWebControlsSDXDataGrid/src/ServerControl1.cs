@@ -218,7 +218,7 @@ namespace Evrerex.Web.Controls.SDXDataGrid
             {
                 if (resourcePath == string.Empty)
                     return "sdxgrid/";
-                if (resourcePath.ToString().EndsWith("/") || resourcePath.ToString().EndsWith("\\"))
+                if (resourcePath.EndsWith("/") || resourcePath.EndsWith("\\"))
                     return resourcePath;
                 else
                     return resourcePath + "/";
@@ -743,7 +743,7 @@ namespace Evrerex.Web.Controls.SDXDataGrid
                 data += "gridColumn.AutoIncrementStep = " + column.AutoIncrementStep.ToString() + System.Environment.NewLine;
                 data += "gridColumn.DefaultValue = '" + column.DefaultValue.ToString() + "'" + System.Environment.NewLine;
                 data += "gridColumn.DataType = '" + column.DataType.ToString() + "'" + System.Environment.NewLine;
-                data += "gridColumn.ColumnName = '" + column.ColumnName.ToString() + "'" + System.Environment.NewLine;
+                data += "gridColumn.ColumnName = '" + column.ColumnName + "'" + System.Environment.NewLine;
                 data += "gridColumn.ReadOnly = " + boundField.ReadOnly.ToString().ToLower() + System.Environment.NewLine;
                 data += "gridColumn.Visible = " + boundField.Visible.ToString().ToLower() + System.Environment.NewLine;
                 data += "gridColumn.Unique = " + column.Unique.ToString().ToLower() + System.Environment.NewLine;
@@ -783,7 +783,7 @@ namespace Evrerex.Web.Controls.SDXDataGrid
             + (style.BorderColor != System.Drawing.Color.Empty ? objectString + ".BorderColor = '" + GetColorString(style.BorderColor) + "'" + System.Environment.NewLine : "")
             + (style.BorderStyle != BorderStyle.NotSet ? objectString + ".BorderStyle = '" + style.BorderStyle.ToString().ToLower() + "'" + System.Environment.NewLine : "")
             + (style.BorderWidth != Unit.Empty ? objectString + ".BorderWidth = '" + style.BorderWidth.ToString().ToLower() + "'" + System.Environment.NewLine : "")
-            + (style.CssClass != "" ? objectString + ".CssClass = '" + style.CssClass.ToString().ToLower() + "'" + System.Environment.NewLine : "")
+            + (style.CssClass != "" ? objectString + ".CssClass = '" + style.CssClass.ToLower() + "'" + System.Environment.NewLine : "")
             + GetFontHTML(style.Font, objectString + ".Font")
             + (style.ForeColor != System.Drawing.Color.Empty ? objectString + ".ForeColor = '" + GetColorString(style.ForeColor) + "'" + System.Environment.NewLine : "")
             + (style.Height != Unit.Empty ? objectString + ".Height = '" + style.Height.ToString().ToLower() + "'" + System.Environment.NewLine : "")
@@ -803,7 +803,7 @@ namespace Evrerex.Web.Controls.SDXDataGrid
             + (grid.BorderColor != System.Drawing.Color.Empty ? objectString + ".BorderColor = '" + GetColorString(grid.BorderColor) + "'" + System.Environment.NewLine : "")
             + (grid.BorderStyle != BorderStyle.NotSet ? objectString + ".BorderStyle = '" + grid.BorderStyle.ToString().ToLower() + "'" + System.Environment.NewLine : "")
             + (grid.BorderWidth != Unit.Empty ? objectString + ".BorderWidth = '" + grid.BorderWidth.ToString().ToLower() + "'" + System.Environment.NewLine : "")
-            + (grid.CssClass != "" ? objectString + ".CssClass = '" + grid.CssClass.ToString().ToLower() + "'" + System.Environment.NewLine : "")
+            + (grid.CssClass != "" ? objectString + ".CssClass = '" + grid.CssClass.ToLower() + "'" + System.Environment.NewLine : "")
             + GetFontHTML(grid.Font, objectString + ".Font")
             + (grid.ForeColor != System.Drawing.Color.Empty ? objectString + ".ForeColor = '" + GetColorString(grid.ForeColor) + "'" + System.Environment.NewLine : "")
             + (grid.Height != Unit.Empty ? objectString + ".Height = '" + grid.Height.ToString().ToLower() + "'" + System.Environment.NewLine : "")
@@ -823,7 +823,7 @@ namespace Evrerex.Web.Controls.SDXDataGrid
             + (style.BorderColor != System.Drawing.Color.Empty ? objectString + ".BorderColor = '" + GetColorString(style.BorderColor) + "'" + System.Environment.NewLine : "")
             + (style.BorderStyle != BorderStyle.NotSet ? objectString + ".BorderStyle = '" + style.BorderStyle.ToString().ToLower() + "'" + System.Environment.NewLine : "")
             + (style.BorderWidth != Unit.Empty ? objectString + ".BorderWidth = '" + style.BorderWidth.ToString().ToLower() + "'" + System.Environment.NewLine : "")
-            + (style.CssClass != "" ? objectString + ".CssClass = '" + style.CssClass.ToString().ToLower() + "'" + System.Environment.NewLine : "")
+            + (style.CssClass != "" ? objectString + ".CssClass = '" + style.CssClass.ToLower() + "'" + System.Environment.NewLine : "")
             + GetFontHTML(style.Font, objectString + ".Font")
             + (style.ForeColor != System.Drawing.Color.Empty ? objectString + ".ForeColor = '" + GetColorString(style.ForeColor) + "'" + System.Environment.NewLine : "")
             + (style.Height != Unit.Empty ? objectString + ".Height = '" + style.Height.ToString().ToLower() + "'" + System.Environment.NewLine : "")
