@@ -24,7 +24,7 @@ namespace Evrerex.Web.Controls.Samples {
             LoadUsers();
             // Links Countries.ID to Users.Country without a constraint, so a user may reference a
             // country that has no row.
-            DataRelation relation = dataset.Relations.Add("UserCountry", dataset.Tables["Countries"].Columns["ID"], dataset.Tables["Users"].Columns["Country"], false);
+            dataset.Relations.Add("UserCountry", dataset.Tables["Countries"].Columns["ID"], dataset.Tables["Users"].Columns["Country"], false);
             
 
             // The grid shows the Users table; Countries is reached only through the relation.

@@ -59,8 +59,7 @@ namespace Evrerex.Web.Controls.SDXDataGrid
 
         public IEnumerable<ScriptDescriptor> GetScriptDescriptors()
         {
-            ScriptControlDescriptor descriptor = new ScriptControlDescriptor("Evrerex.Web.Controls.SDXDataGrid.ClientControl1", ClientID);
-            yield return descriptor;
+            yield return new ScriptControlDescriptor("Evrerex.Web.Controls.SDXDataGrid.ClientControl1", ClientID);
         }
 
         public IEnumerable<ScriptReference> GetScriptReferences()
@@ -588,8 +587,7 @@ namespace Evrerex.Web.Controls.SDXDataGrid
                     }
                 }
 
-                OnUpdateEventArgs eventArgs = new OnUpdateEventArgs(dataTable.DataSet);
-                this.E_OnUpdate(eventArgs);
+                this.E_OnUpdate(new OnUpdateEventArgs(dataTable.DataSet));
 
                 HttpContext.Current.Response.End();
             }
@@ -767,19 +765,18 @@ namespace Evrerex.Web.Controls.SDXDataGrid
 
         private string GetFontHTML(FontInfo font, string objectString)
         {
-            string data = objectString + ".Bold = " + font.Bold.ToString().ToLower() + System.Environment.NewLine
+            return objectString + ".Bold = " + font.Bold.ToString().ToLower() + System.Environment.NewLine
             + objectString + ".Italic = " + font.Italic.ToString().ToLower() + System.Environment.NewLine
             + (font.Names.Length>0? objectString + ".Names = '" + GetFontNames(font.Names)+"'" + System.Environment.NewLine : "")
             + objectString+ ".Overline = " + font.Overline.ToString().ToLower() + System.Environment.NewLine
             + (font.Size!= FontUnit.Empty ? objectString + ".Size = '" + font.Size.Unit.Value.ToString().ToLower() + "'" + System.Environment.NewLine : "")
             + objectString+ ".Strikeout = " + font.Strikeout.ToString().ToLower() + System.Environment.NewLine
             + objectString+ ".Underline = " + font.Underline.ToString().ToLower() + System.Environment.NewLine;
-            return data;
         }
 
         private string GetStyleHTML(TableStyle style, string objectString)
         {
-            string data = (style.BackColor != System.Drawing.Color.Empty ? objectString + ".BackColor = '" + GetColorString(style.BackColor) + "'" + System.Environment.NewLine : "")
+            return (style.BackColor != System.Drawing.Color.Empty ? objectString + ".BackColor = '" + GetColorString(style.BackColor) + "'" + System.Environment.NewLine : "")
             + (style.BorderColor != System.Drawing.Color.Empty ? objectString + ".BorderColor = '" + GetColorString(style.BorderColor) + "'" + System.Environment.NewLine : "")
             + (style.BorderStyle != BorderStyle.NotSet ? objectString + ".BorderStyle = '" + style.BorderStyle.ToString().ToLower() + "'" + System.Environment.NewLine : "")
             + (style.BorderWidth != Unit.Empty ? objectString + ".BorderWidth = '" + style.BorderWidth.ToString().ToLower() + "'" + System.Environment.NewLine : "")
@@ -794,12 +791,11 @@ namespace Evrerex.Web.Controls.SDXDataGrid
             + objectString+ ".GridLines= '"
             + GetGridLinesString(style.GridLines)+"'" + System.Environment.NewLine
             ;
-            return data;
         }
 
         private string GetStyleHTML(GridView grid, string objectString)
         {
-            string data = (grid.BackColor != System.Drawing.Color.Empty ? objectString + ".BackColor = '" + GetColorString(grid.BackColor) + "'" + System.Environment.NewLine : "")
+            return (grid.BackColor != System.Drawing.Color.Empty ? objectString + ".BackColor = '" + GetColorString(grid.BackColor) + "'" + System.Environment.NewLine : "")
             + (grid.BorderColor != System.Drawing.Color.Empty ? objectString + ".BorderColor = '" + GetColorString(grid.BorderColor) + "'" + System.Environment.NewLine : "")
             + (grid.BorderStyle != BorderStyle.NotSet ? objectString + ".BorderStyle = '" + grid.BorderStyle.ToString().ToLower() + "'" + System.Environment.NewLine : "")
             + (grid.BorderWidth != Unit.Empty ? objectString + ".BorderWidth = '" + grid.BorderWidth.ToString().ToLower() + "'" + System.Environment.NewLine : "")
@@ -814,12 +810,11 @@ namespace Evrerex.Web.Controls.SDXDataGrid
             + objectString + ".GridLines= '"
             + GetGridLinesString(grid.GridLines) + "'" + System.Environment.NewLine
             ;
-            return data;
         }
 
         private string GetStyleHTML(TableItemStyle style, string objectString)
         {
-            string data = (style.BackColor != System.Drawing.Color.Empty ? objectString + ".BackColor = '" + GetColorString(style.BackColor) + "'" + System.Environment.NewLine : "")
+            return (style.BackColor != System.Drawing.Color.Empty ? objectString + ".BackColor = '" + GetColorString(style.BackColor) + "'" + System.Environment.NewLine : "")
             + (style.BorderColor != System.Drawing.Color.Empty ? objectString + ".BorderColor = '" + GetColorString(style.BorderColor) + "'" + System.Environment.NewLine : "")
             + (style.BorderStyle != BorderStyle.NotSet ? objectString + ".BorderStyle = '" + style.BorderStyle.ToString().ToLower() + "'" + System.Environment.NewLine : "")
             + (style.BorderWidth != Unit.Empty ? objectString + ".BorderWidth = '" + style.BorderWidth.ToString().ToLower() + "'" + System.Environment.NewLine : "")
@@ -832,7 +827,6 @@ namespace Evrerex.Web.Controls.SDXDataGrid
             + (style.Width != Unit.Empty ? objectString + ".Width = '" + style.Width.ToString().ToLower() + "'" + System.Environment.NewLine : "")
             + objectString+ ".Wrap = " + style.Wrap.ToString().ToLower() + System.Environment.NewLine
             ;
-            return data;
         }
 
         private string GetColorString(System.Drawing.Color color)
