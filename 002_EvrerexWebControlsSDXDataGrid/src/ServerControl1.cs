@@ -73,7 +73,6 @@ namespace Evrerex.Web.Controls.SDXDataGrid
             scripts.Add(new ScriptReference("Evrerex.Web.Controls.SDXDataGrid.js.RowView.js", this.GetType().Assembly.FullName));
             scripts.Add(new ScriptReference("Evrerex.Web.Controls.SDXDataGrid.js.Row.js", this.GetType().Assembly.FullName));
             scripts.Add(new ScriptReference("Evrerex.Web.Controls.SDXDataGrid.js.Rows.js", this.GetType().Assembly.FullName));
-            scripts.Add(new ScriptReference("Evrerex.Web.Controls.SDXDataGrid.js.Cells.js", this.GetType().Assembly.FullName));
             scripts.Add(new ScriptReference("Evrerex.Web.Controls.SDXDataGrid.js.Events.js", this.GetType().Assembly.FullName));
             scripts.Add(new ScriptReference("Evrerex.Web.Controls.SDXDataGrid.js.Languages.js", this.GetType().Assembly.FullName));
             scripts.Add(new ScriptReference("Evrerex.Web.Controls.SDXDataGrid.js.GroupBy.js", this.GetType().Assembly.FullName));
@@ -418,12 +417,10 @@ namespace Evrerex.Web.Controls.SDXDataGrid
             RowStyle.BorderColor = System.Drawing.Color.FromArgb(173, 170, 156);
             RowStyle.Font.Name = "Microsoft Sans Serif";
             RowStyle.Font.Size = new FontUnit(10);
-            RowStyle.BorderColor = System.Drawing.Color.FromArgb(173, 170, 156);
 
             AlternatingRowStyle.BorderColor = System.Drawing.Color.FromArgb(173, 170, 156);
             AlternatingRowStyle.Font.Name = "Microsoft Sans Serif";
             AlternatingRowStyle.Font.Size = new FontUnit(10);
-            AlternatingRowStyle.BorderColor = System.Drawing.Color.FromArgb(173, 170, 156);
 
             SelectedRowStyle.BackColor = System.Drawing.Color.FromArgb(49, 105, 198);
 
