@@ -462,10 +462,10 @@ namespace Evrerex.Web.Controls.SDXDataGrid
             {
                 Control DataSourceObject = null;
 
-                foreach (System.Web.UI.Control dob in this.Parent.Controls)
+                foreach (System.Web.UI.Control control in this.Parent.Controls)
                 {
-                    if (dob.ID == this.DataSourceID)
-                        DataSourceObject = dob;
+                    if (control.ID == this.DataSourceID)
+                        DataSourceObject = control;
                 }
 
                 if (DataSourceObject != null)
